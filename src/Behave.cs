@@ -1,0 +1,8 @@
+using System;
+
+/// <summary>
+/// Empty, serialisable placeholder type with no members.
+/// </summary>
+[Serializable]
+public class Behave {
+}

@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+public class CarColorChange : MonoBehaviour {
+    public Material[] CarColorList;
+    public MeshRenderer bodyMesh;
+
+    public TweenRotation[] tweenRotaionList;
+
+    public float DisableTime;
+    private void Start()
+    {
+        ApplyRandomCarColor();
+        Invoke("FinishedPoint", DisableTime);
+    }
+    private void ApplyRandomCarColor()
+    {
+        bodyMesh.material = CarColorList[UnityEngine.Random.Range(0, CarColorList.Length)];
+    }
+    public void FinishedPoint()
+    {
+        for (int i = 0; i < tweenRotaionList.Length; i++)
+        {
+            tweenRotaionList[i].enabled = false;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class GameOverUI : BaseUI{
+
+    void Start()
+    {
+        
+    }
+    void FixedUpdate()
+    {
+
+    }
+}
