@@ -39,6 +39,8 @@ public class CrashPopUP : MonoBehaviour
     }
     public void WatchVideoToContinue()
     {
+        if (IntegrationManager.Instance.HasRewardedVideo())
+            IntegrationManager.Instance.ShowRewardedVideo(RestartGame);
     }
 
     public void MsgChange(string val)
@@ -56,7 +58,6 @@ public class CrashPopUP : MonoBehaviour
         }
         else
         {
-            RefillTank_Manager.instance.ConsumeFuel(0);
             UIManager.isInvinsible = true;
             uiManager = FindObjectOfType<UIManager>();
             vehicleCamera = FindObjectOfType<VehicleCamera>();
@@ -81,6 +82,7 @@ public class CrashPopUP : MonoBehaviour
     }
     public void btnHome()
     {
+        uiManager = FindObjectOfType<UIManager>();
         uiManager.GameOver();
     }
 

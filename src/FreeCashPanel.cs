@@ -57,6 +57,15 @@ public class FreeCashPanel : MonoBehaviour
     // This will be executed when freecash tab in clicked.
     public void VideoRewards()
     {
+        if (IntegrationManager.Instance.HasRewardedVideo())
+            IntegrationManager.Instance.ShowRewardedVideo(() =>
+            {
+                Constants.SetTotalCash(videoReward);
+                if (FindObjectOfType<UIController>() != null)
+                {
+                    FindObjectOfType<UIController>().UpdateTotalCashUI();
+                }
+            });
     }
 
     // This will be executed when collect button is clicked

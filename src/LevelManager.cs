@@ -92,6 +92,7 @@ public class LevelManager : MonoBehaviour
 
         CarIndex = PlayerPrefs.GetInt("SelectedVehicle", 0);
         CarsList[CarIndex].SetActive(true);
+        CarColorChange();
         if (CarIndex != 1)
         {
             CarsList[CarIndex].transform.position = CarInitPos[UIController.SelectedMissionMode - 1].transform.position;
@@ -106,6 +107,7 @@ public class LevelManager : MonoBehaviour
         Color SelectedColor = CarColorList[SelectedCarColor];
 
         carColorGen = SelectedColor;
+        CarsBodyList[CarIndex].material.color = carColorGen;
     }
 
     void CheckLevelToEnable()
@@ -116,6 +118,14 @@ public class LevelManager : MonoBehaviour
             if (UIController.SelectedMissionMode == 1)
             {
                 CurrSelectedMission = UIController.SelectedLevel;
+            }
+            else if (UIController.SelectedMissionMode == 2)
+            {
+                CurrSelectedMission = 10 + UIController.SelectedLevel;
+            }
+            else if (UIController.SelectedMissionMode == 3)
+            {
+                CurrSelectedMission = 20 + UIController.SelectedLevel;
             }
 
             LevelList[CurrSelectedMission - 1].SetActive(true);

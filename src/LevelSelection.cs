@@ -177,6 +177,7 @@ public class LevelSelection : MonoBehaviour
         
         // Level numbers are 1-based, and SetTotalUnlockLevels compares against this value.
         UIController.SelectedLevel = val;
+        LevelObjectiveDescription(val);
         if(soundController != null)
 			soundController.ButtonSoundPlay ();
     }

@@ -71,7 +71,8 @@ public class RefillPopUp : MonoBehaviour {
     }
 
     public void WatchVideo() {
-
+        if (IntegrationManager.Instance.HasRewardedVideo())
+            IntegrationManager.Instance.ShowRewardedVideo(refill);
     }
 
     public void Buy() {

@@ -70,6 +70,7 @@ public class UIManager : MonoBehaviour
 
         isStarCollect = false;
         RingCrossingCounter = 0;
+        UIController.LevelStar = 1;
 
         ControlsSettingsPopUp();
     }

@@ -164,7 +164,7 @@ public class levelLimoSimulator : MonoBehaviour {
             
             // Mission mode shows level complete; free mode returns to free mode selection and
             // shows the reward screen.
-            if(Constants.gameMode == Constants.GameMode.Mission)
+            if(Constants.gameMode == Constants.GameMode.Career)
                 ui_manager.DelayPopUpShow("LevelComplete", 0f);
             else {
                 this.gameObject.SetActive(false);
