@@ -101,14 +101,14 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>This object first, whatever its state, then its active children depth first.</summary>
         public T GetComponentInChildren<T>()
         {
-            if (!activeInHierarchy) return default;
             T own = GetComponent<T>();
             if (own != null) return own;
             foreach (Transform child in transform.children)
             {
-                T found = child.gameObject.GetComponentInChildren<T>();
+                T found = child.gameObject.activeSelf ? child.gameObject.GetComponentInChildren<T>() : default;
                 if (found != null) return found;
             }
             return default;

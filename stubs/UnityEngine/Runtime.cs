@@ -2,6 +2,7 @@
 // application, logging, attributes, yield instructions and the components that only hold state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -80,6 +81,10 @@ namespace UnityEngine
     public static class Resources
     {
         public static void UnloadUnusedAssets() { }
+
+        /// <summary>Every live object of the type, active or not, in creation order.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object =>
+            World.objects.OfType<T>().Concat(World.components.OfType<T>()).ToArray();
     }
 
     public static class RenderSettings
