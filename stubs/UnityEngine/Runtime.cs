@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
-        public static float time { get; internal set; }
+        public static float time => (float)World.now;
         public static float timeScale { get; set; } = 1f;
     }
 

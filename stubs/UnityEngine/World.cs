@@ -29,7 +29,8 @@ namespace UnityEngine
     {
         public MonoBehaviour owner;
         public string method;
-        public float due, repeat;
+        public double due;
+        public float repeat;
     }
 
     internal class Routine
@@ -37,7 +38,7 @@ namespace UnityEngine
         public MonoBehaviour owner;
         public IEnumerator body;
         public int frame;
-        public float due;
+        public double due;
         public bool endOfFrame;
     }
 
@@ -53,6 +54,7 @@ namespace UnityEngine
 
         internal static bool building, quit, inFrame, atEndOfFrame;
         internal static int frame;
+        internal static double now;
         internal static Touch[] touches = new Touch[0], nextTouches = new Touch[0];
         internal static int activeScene = -1, sceneToLoad = -1;
 
@@ -114,7 +116,7 @@ namespace UnityEngine
         }
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) =>
-            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+            invokes.Add(new Invocation { owner = owner, method = method, due = now + time, repeat = repeat });
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {
@@ -137,7 +139,7 @@ namespace UnityEngine
             object wait = routine.body.Current;
             routine.endOfFrame = wait is WaitForEndOfFrame;
             routine.frame = routine.endOfFrame && inFrame && !atEndOfFrame ? frame : frame + 1;
-            routine.due = wait is WaitForSeconds w ? Time.time + w.seconds : 0f;
+            routine.due = wait is WaitForSeconds w ? now + w.seconds : 0.0;
             coroutines.Add(routine);
         }
 
@@ -184,7 +186,7 @@ namespace UnityEngine
             nextTouches = new Touch[0];
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
-            Time.time += Time.deltaTime;
+            now += (double)seconds * Time.timeScale;
 
             foreach (MonoBehaviour b in Live())
                 if (!b.started && b.enabledCalled)
@@ -196,13 +198,13 @@ namespace UnityEngine
                 foreach (MonoBehaviour b in Live()) if (b.started && b.enabledCalled) Send(b, "FixedUpdate");
             foreach (MonoBehaviour b in Live()) if (b.started && b.enabledCalled) Send(b, "Update");
 
-            foreach (Invocation call in invokes.Where(i => i.due <= Time.time).ToArray())
+            foreach (Invocation call in invokes.Where(i => i.due <= now).ToArray())
             {
                 if (!invokes.Contains(call)) continue;
                 if (call.repeat > 0f) call.due += call.repeat; else invokes.Remove(call);
                 if (!call.owner.destroyed) Send(call.owner, call.method);
             }
-            foreach (Routine r in coroutines.Where(r => !r.endOfFrame && r.frame <= frame && r.due <= Time.time).ToArray())
+            foreach (Routine r in coroutines.Where(r => !r.endOfFrame && r.frame <= frame && r.due <= now).ToArray())
                 if (coroutines.Contains(r)) Step(r);
 
             atEndOfFrame = true;
