@@ -16,7 +16,9 @@ static class MainMenuScene
         ui.modeSelectionUI = Make.Obj("ModeSelection", canvas);
         ui.missionModeAnim = new[] { "EasyMode", "MediumMode", "HardMode" }.Select((mode, i) =>
         {
-            TweenPosition tween = Make.Btn(mode, ui.modeSelectionUI, mode).gameObject.AddComponent<TweenPosition>();
+            Button button = Make.Btn(mode, ui.modeSelectionUI, mode);
+            button.onClick.AddListener(() => ui.PressedMissionMode(i + 1));
+            TweenPosition tween = button.gameObject.AddComponent<TweenPosition>();
             tween.from = new Vector3(-600f, 100f * i, 0f);
             tween.to = new Vector3(0f, 100f * i, 0f);
             tween.enabled = false;
@@ -39,7 +41,9 @@ static class MainMenuScene
         options.btnOn_Img = Make.Sprite("ButtonOn");
         options.btnOff_Img = Make.Sprite("ButtonOff");
         options.music_Img = Make.Btn("MusicButton", options.gameObject).GetComponent<Image>();
+        options.music_Img.GetComponent<Button>().onClick.AddListener(options.MusicClicked);
         options.sound_Img = Make.Btn("SoundButton", options.gameObject).GetComponent<Image>();
+        options.sound_Img.GetComponent<Button>().onClick.AddListener(options.SoundClicked);
         options.checkboxOn = Make.Sprite("CheckboxOn");
         options.checkboxOff = Make.Sprite("CheckboxOff");
         options.tilt_Img = Make.Btn("TiltCheckbox", options.gameObject).GetComponent<Image>();
@@ -55,7 +59,9 @@ static class MainMenuScene
         levels.levelwiseStars = new LevelSelection.Stars[10];
         for (int i = 0; i < 10; i++)
         {
-            GameObject level = Make.Btn("Level" + (i + 1), levels.LevelUIPanel).gameObject;
+            int number = i + 1;
+            GameObject level = Make.Btn("Level" + number, levels.LevelUIPanel).gameObject;
+            level.GetComponent<Button>().onClick.AddListener(() => levels.LevelsClick(number));
             Make.Label("Number", level, (i + 1).ToString());
             levels.levelList[i] = level;
             levels.levelwiseStars[i] = new LevelSelection.Stars
@@ -93,13 +99,19 @@ static class MainMenuScene
             GameObject thumb = Make.Btn("CarThumb" + (i + 1), garage.carsPanel).gameObject;
             garage.vehicle_LowerLockList[i] = Make.Img("LowerLock" + (i + 1), thumb).gameObject;
             garage.StatsList[i] = Make.Label("Stats" + (i + 1), panel, "Speed " + (120 + 20 * i) + " | Handling " + (3 + i / 2), false).gameObject;
+            int index = i;
+            thumb.GetComponent<Button>().onClick.AddListener(() => garage.DirectVehicleShow(index));
             garage.ColorList[i] = Make.Btn("Color" + (i + 1), panel).gameObject;
+            garage.ColorList[i].GetComponent<Button>().onClick.AddListener(() => garage.ColorClicked(index));
             garage.ColorBtnList[i] = Make.Btn("ColorLock" + (i + 1), panel).gameObject;
+            garage.ColorBtnList[i].GetComponent<Button>().onClick.AddListener(() => garage.ColorBuyBtnClicked(index));
         }
         garage.vehicle_CenterLock = Make.Img("CenterLock", panel).gameObject;
         garage.buyBtn = Make.Btn("BuyButton", panel, "Buy").gameObject;
+        garage.buyBtn.GetComponent<Button>().onClick.AddListener(garage.vehicleBuyBtnClicked);
         garage.vehicleBuy_txt = Make.Label("VehiclePrice", garage.buyBtn);
         garage.continueBtn = Make.Btn("ContinueButton", panel, "Continue").gameObject;
+        garage.continueBtn.GetComponent<Button>().onClick.AddListener(garage.ContinueBtnClicked);
         garage.MsgPopUp = Make.Obj("MsgPopUp", panel, false);
         garage.EnergyMsg = Make.Label("EnergyMsg", garage.MsgPopUp);
         garage.mainCam = Make.Obj("MenuCamera").At(0f, 2f, -6f);
@@ -111,10 +123,10 @@ static class MainMenuScene
         PurchasingPopUp purchase = Make.Add<PurchasingPopUp>("PurchasingPopUp", canvas, false);
         purchase.title = Make.Label("PurchaseTitle", purchase.gameObject);
         purchase.msg = Make.Label("PurchaseMessage", purchase.gameObject);
-        purchase.noBtn = Make.Btn("No", purchase.gameObject, "No").gameObject;
-        purchase.yesBtn = Make.Btn("Yes", purchase.gameObject, "Yes").gameObject;
-        purchase.backBtn = Make.Btn("Back", purchase.gameObject, "Back").gameObject;
-        purchase.storeBtn = Make.Btn("StoreButton", purchase.gameObject, "Store").gameObject;
+        purchase.noBtn = Wired("No", purchase.gameObject, purchase.NoBtnClicked);
+        purchase.yesBtn = Wired("Yes", purchase.gameObject, purchase.YesBtnClicked);
+        purchase.backBtn = Wired("Back", purchase.gameObject, purchase.BackBtnClicked);
+        purchase.storeBtn = Wired("StoreButton", purchase.gameObject, purchase.StoreBtnClicked);
         purchase.storePop = Scenes.Store(canvas, false).gameObject;
         garage.purchasingPopUp = purchase.gameObject;
 
@@ -122,12 +134,20 @@ static class MainMenuScene
         loading.ProgressBarPanel = Make.Obj("ProgressBarPanel", loading.gameObject);
         loading.ProgressBarSlider = Make.Img("ProgressBar", loading.ProgressBarPanel);
         loading.ProgressBarSlider.fillAmount = 0f;
-        loading.continueBtn = Make.Btn("LoadingContinue", loading.gameObject, "Continue", false).gameObject;
+        loading.continueBtn = Wired("LoadingContinue", loading.gameObject, loading.ContinueBtnClicked);
+        loading.continueBtn.SetActive(false);
         loading.freemode = Make.Label("FreeModeInfo", loading.gameObject, "Free Mode").gameObject;
         loading.careerMode = Make.Label("CareerModeInfo", loading.gameObject, "Career").gameObject;
         loading.levelNo = Make.Label("LevelNo", loading.gameObject);
         garage.loadingPanel = loading.gameObject;
         return panel;
+    }
+
+    static GameObject Wired(string name, GameObject parent, UnityEngine.Events.UnityAction onClick)
+    {
+        Button button = Make.Btn(name, parent, name);
+        button.onClick.AddListener(onClick);
+        return button.gameObject;
     }
 
     static GameObject FreeCash(GameObject canvas)
