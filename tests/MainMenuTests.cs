@@ -69,7 +69,7 @@ public class MainMenuTests
     {
         Game.StartAt("MainMenu");
         string output = Game.Run("call UIController.StoreBtnClicked", "call UIController.StoreBtnClicked");
-        Assert.Single(Resources.FindObjectsOfTypeAll<Store>().Where(s => s.name == "Store(Clone)"));
+        Assert.Single(Resources.FindObjectsOfTypeAll<Store>(), s => s.name == "Store(Clone)");
         Assert.True(X("Store(Clone)") > 0f);
         Game.Run("wait 1");
         Assert.Equal(0f, X("Store(Clone)"));
