@@ -10,6 +10,8 @@ public class GamePlayTests
 {
     internal static readonly string[] Trip = { "enter TargetTask", "wait 3", "enter FinalDestination", "wait 6" };
 
+    internal static readonly string[] Noisy = { "enter Star", "enter GreenRing", "enter TargetTask", "wait 3", "call UIManager.GamePause", "call BaseUI.Resume", "hit Civilian", "call UIManager.GameOver", "call GameOverUI.Home" };
+
     internal static void Free() => Constants.gameMode = Constants.GameMode.Free;
 
     /// <summary>Starts in play with car 1 and the control-settings popup already seen.</summary>
@@ -23,7 +25,7 @@ public class GamePlayTests
         });
     }
 
-    internal static void Crash(string then = "wait 4") => Game.Run("hit Civilian", then);
+    internal static void Crash() => Game.Run("hit Civilian", "wait 4");
 
     [Fact]
     public void CareerLevelStartsWithTheChosenCarLevelAndClock()
@@ -39,6 +41,7 @@ public class GamePlayTests
         Assert.Equal(Color.red, Player.Named("Car3").transform.Find("Body").GetComponent<MeshRenderer>().material.color);
         Assert.True(Game.Shown("CareerLevel13"));
         Assert.Equal("NightSky", Player.Named("MainCamera").GetComponent<Skybox>().material.name);
+        Assert.Equal(new Color(0.05f, 0.05f, 0.15f), RenderSettings.fogColor);
         Assert.Equal("60", Game.Text("Time"));
         Assert.True(Game.Shown("VehicleSettings(Clone)"));
         Game.Run("wait 2");
@@ -323,8 +326,6 @@ public class GamePlayTests
         Game.Run("call PopUp.BackBtn");
         Assert.Contains("No object named PopUp", Game.Run("show PopUp"));
     }
-
-    internal static readonly string[] Noisy = { "enter Star", "enter GreenRing", "enter TargetTask", "wait 3", "call UIManager.GamePause", "call BaseUI.Resume", "hit Civilian", "call UIManager.GameOver", "call GameOverUI.Home" };
 
     [Fact]
     public void SoundsAndMusicFollowThePlay()
