@@ -28,7 +28,7 @@ public static class Player
         Host.Frame(FrameTime);
     }
 
-    /// <summary>Runs one command line; false once the game has quit.</summary>
+    /// <summary>Runs one command line; false once the game has quit, by quit or by its own Quit button.</summary>
     public static bool Execute(string line)
     {
         List<string> words = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value).ToList();
@@ -54,7 +54,7 @@ public static class Player
         Host.Frame(FrameTime);
         // A scene loaded at the end of that frame runs its Start before the next input arrives.
         if (sceneRoot == null) Host.Frame(FrameTime);
-        return true;
+        return !Host.HasQuit;
     }
 
     public static void Wait(float seconds)
