@@ -169,7 +169,7 @@ namespace UnityEngine
         public void StopAllCoroutines() => World.coroutines.RemoveAll(c => c.owner == this);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -235,8 +235,6 @@ namespace UnityEngine
             Vector3 direction = target.position - position;
             if (direction.magnitude > 1e-5f) rotation = Quaternion.LookRotation(direction);
         }
-
-        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
     /// <summary>Copies a tree of objects for Instantiate, then points references into the tree at the copies.</summary>
