@@ -121,10 +121,10 @@ static class GamePlayScene
         Make.Btn("StoreButton", ui.pause, "Store").onClick.AddListener(pause.StoreBtnClicked);
         Make.Btn("SettingsButton", ui.pause, "Settings").onClick.AddListener(pause.VehicleSettingsClicked);
         ui.controlSettings = Make.Obj("VehicleSettings", ui.pause);
-        ui.controlSettings.AddComponent<VehicleSettings>();
+        VehicleSettings settings = ui.controlSettings.AddComponent<VehicleSettings>();
         Make.Label("ControlsTitle", ui.controlSettings, "Choose Controls");
-        Make.Btn("TiltControl", ui.controlSettings, "Tilt");
-        Make.Btn("ButtonsControl", ui.controlSettings, "Buttons");
+        Make.Btn("TiltControl", ui.controlSettings, "Tilt").onClick.AddListener(() => settings.ControlSelection("tilt"));
+        Make.Btn("ButtonsControl", ui.controlSettings, "Buttons").onClick.AddListener(() => settings.ControlSelection("buttons"));
 
         // Crash popup, free-mode panels, help, store
         ui.crashPopUp = Make.Obj("CrashPopUp", canvas, false);
@@ -220,7 +220,7 @@ static class GamePlayScene
             foreach (MeshRenderer sticker in stickers.stickersList) sticker.material = stickerMats[0];
             stickers.matList = stickerMats;
         }
-        levels.CarColorList = new[] { Color.white, Color.red, Color.blue, Color.yellow, Color.black };
+        levels.CarColorList = new[] { Color.white, Color.red, Color.blue, Color.green, Color.black };
         levels.LevelList = new GameObject[30];
         for (int i = 0; i < 30; i++)
             levels.LevelList[i] = Trip("CareerLevel" + (i + 1), root, new Vector3(100f * (i % 10), 0f, 100f * (i / 10)), 60f, 50);
@@ -266,6 +266,7 @@ static class GamePlayScene
             }
             activation.freeModeLevel.Add(tier);
         }
+        Make.Body("FuelPump", freeMode, "Fuel").At(30f, 0f, 30f);
 
         // Fuel
         RefillTank_Manager tank = Make.Add<RefillTank_Manager>("RefillTankManager");
@@ -303,7 +304,6 @@ static class GamePlayScene
         Make.Body("GreenRing", null, "GreenPointer").At(10f, 1f, 50f);
         Make.Body("Hurdle", null, "Hurdles").At(-10f, 0f, 60f);
         Make.Body("Civilian", null, "Hurdles").At(-10f, 0f, 80f).AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController { name = "Civilian" };
-        Make.Body("FuelPump", null, "Fuel").At(30f, 0f, 30f);
 
         // Service level with its tasks
         Level service = Make.Add<Level>("ServiceLevel");
@@ -333,8 +333,7 @@ static class GamePlayScene
     {
         GameObject level = Make.Obj(name, root, false).At(p.x, 0f, p.z);
         levelLimoSimulator trip = level.AddComponent<levelLimoSimulator>();
-        trip.start = Make.Obj("Start", level).At(p.x, 0f, p.z + 20f);
-        Make.Body("TargetTask", trip.start, "TargetTask").At(p.x, 0f, p.z + 20f);
+        trip.start = Make.Body("TargetTask", Make.Obj("Start", level), "TargetTask").At(p.x, 0f, p.z + 20f);
         Make.Body("FinalDestination", level, "FinalDestination", false).At(p.x + 50f, 0f, p.z + 60f);
         trip.destination = Make.Obj("DropOff", level).At(p.x + 50f, 0f, p.z + 60f);
         trip.EndPointCarPosition = Make.Obj("CarStop", trip.destination).At(p.x + 50f, 0f, p.z + 60f).transform;

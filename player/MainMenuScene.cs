@@ -30,7 +30,8 @@ static class MainMenuScene
 
         Options(canvas);
         Make.Add<QuitUIController>("Quit", canvas, false).clickClip = Make.Clip("ButtonClick");
-        Levels(canvas);
+        LevelSelection levels = Levels(canvas);
+        foreach (TweenPosition mode in ui.missionModeAnim) mode.GetComponent<Button>().onClick.AddListener(levels.CheckToUpdateLevelsUnlock);
         ui.VehicalSelection = Garage(canvas);
         ui.freeCash = FreeCash(canvas);
     }
@@ -47,10 +48,12 @@ static class MainMenuScene
         options.checkboxOn = Make.Sprite("CheckboxOn");
         options.checkboxOff = Make.Sprite("CheckboxOff");
         options.tilt_Img = Make.Btn("TiltCheckbox", options.gameObject).GetComponent<Image>();
+        options.tilt_Img.GetComponent<Button>().onClick.AddListener(() => options.CheckBoxClicked("tilt"));
         options.button_Img = Make.Btn("ButtonsCheckbox", options.gameObject).GetComponent<Image>();
+        options.button_Img.GetComponent<Button>().onClick.AddListener(() => options.CheckBoxClicked("buttons"));
     }
 
-    static void Levels(GameObject canvas)
+    static LevelSelection Levels(GameObject canvas)
     {
         LevelSelection levels = Make.Add<LevelSelection>("LevelSelection", canvas, false);
         levels.LevelUIPanel = Make.Obj("LevelPanel", levels.gameObject);
@@ -74,6 +77,7 @@ static class MainMenuScene
         levels.levelNumber = Make.Label("LevelNumber", levels.DiscriptionPanel);
         levels.totalObjectivesList = Enumerable.Range(1, 5).Select(i => Make.Label("Objective" + i, levels.DiscriptionPanel, "Objective " + i, false).gameObject).ToArray();
         levels.playBtn = Make.Btn("PlayButton", levels.gameObject, "Play", false).gameObject;
+        return levels;
     }
 
     static GameObject Garage(GameObject canvas)
@@ -127,7 +131,7 @@ static class MainMenuScene
         purchase.yesBtn = Wired("Yes", purchase.gameObject, purchase.YesBtnClicked);
         purchase.backBtn = Wired("Back", purchase.gameObject, purchase.BackBtnClicked);
         purchase.storeBtn = Wired("StoreButton", purchase.gameObject, purchase.StoreBtnClicked);
-        purchase.storePop = Scenes.Store(canvas, false).gameObject;
+        purchase.storePop = Scenes.Store(canvas, false, true).gameObject;
         garage.purchasingPopUp = purchase.gameObject;
 
         Loading loading = Make.Add<Loading>("Loading", canvas, false);

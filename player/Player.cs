@@ -149,7 +149,7 @@ public static class Player
         {
             if (c is Text text && text.enabled) Console.WriteLine("text " + text.name + ": " + text.text.Replace("\n", " | "));
             else if (c is Button button) Console.WriteLine("button " + button.name + (button.interactable ? "" : " (not interactable)"));
-            else if (c is Image image && image.enabled && !image.GetComponent<Button>()) Console.WriteLine("image " + image.name + ": " + (image.sprite ? image.sprite.name : "none"));
+            else if (c is Image image && image.enabled) Console.WriteLine("image " + image.name + ": " + (image.sprite ? image.sprite.name : "none"));
         }
         foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>().Where(o => o.activeInHierarchy && o.tag != "Untagged" && o != Car))
             Console.WriteLine("tagged " + go.name + ": " + go.tag);

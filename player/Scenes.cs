@@ -48,8 +48,8 @@ static class Scenes
         Make.Add<RateUS_Popup>("RateUS", canvas);
     }
 
-    /// <summary>The store panel with its three currency packs, sliding in from the side.</summary>
-    public static Store Store(GameObject parent, bool active)
+    /// <summary>The store panel with its three currency packs, sliding in from the side; hideOnly backs out by hiding alone.</summary>
+    public static Store Store(GameObject parent, bool active, bool hideOnly = false)
     {
         Store store = Make.Add<Store>("Store", parent, active);
         store.tweenPos = store.gameObject.AddComponent<TweenPosition>();
@@ -61,6 +61,7 @@ static class Scenes
         {
             store.goldPrices[i] = Make.Label("GoldPrice" + (i + 1), store.gameObject, "$" + store.PriceVales[i]);
         }
+        Make.Btn("StoreBack", store.gameObject, "Back").onClick.AddListener(hideOnly ? store.Back_BtnClicked : store.BackBtnClicked);
         return store;
     }
 }

@@ -35,10 +35,10 @@ public class GamePlayTests
             UIController.SelectedMissionMode = 2;
             UIController.SelectedLevel = 3;
             PlayerPrefs.SetInt("SelectedVehicle", 2);
-            PlayerPrefs.SetInt("SelectedVehicleColor", 1);
+            PlayerPrefs.SetInt("SelectedVehicleColor", 3);
         });
         Assert.Contains("Car3 at (200.00, 0.00, -20.00)", Game.Run("where Car3"));
-        Assert.Equal(Color.red, Player.Named("Car3").transform.Find("Body").GetComponent<MeshRenderer>().material.color);
+        Assert.Equal(Color.green, Player.Named("Car3").transform.Find("Body").GetComponent<MeshRenderer>().material.color);
         Assert.True(Game.Shown("CareerLevel13"));
         Assert.Equal("NightSky", Player.Named("MainCamera").GetComponent<Skybox>().material.name);
         Assert.Equal(new Color(0.05f, 0.05f, 0.15f), RenderSettings.fogColor);
@@ -148,8 +148,8 @@ public class GamePlayTests
     public void PauseHelpPanelsAndGameOverReplayOrHome()
     {
         Play();
-        Game.Run("call UIManager.GamePause", "call BaseUI.StoreBtnClicked", "hide VehicleSettings", "call BaseUI.VehicleSettingsClicked");
-        Assert.True(Game.Shown("Pause") && Game.Shown("Store") && Game.Shown("VehicleSettings"));
+        Game.Run("call UIManager.GamePause", "call BaseUI.StoreBtnClicked", "click StoreBack", "hide VehicleSettings", "call BaseUI.VehicleSettingsClicked");
+        Assert.True(Game.Shown("Pause") && !Game.Shown("Store") && Game.Shown("VehicleSettings"));
         Assert.False(Game.Shown("MainCamera"));
         Game.Run("call BaseUI.Resume");
         Assert.False(Game.Shown("Pause"));
@@ -172,10 +172,10 @@ public class GamePlayTests
     public void ControlSettingsSaveTheModeAndPlaceTheButtons()
     {
         Game.StartAt("GamePlaynew");
-        Game.Run("call VehicleSettings.ControlSelection tilt");
+        Game.Run("click TiltControl");
         Assert.Equal("tilt", Constants.GetVehicleControl());
         Assert.False(Game.Shown("SteerButtons") || Game.Shown("VehicleSettings(Clone)"));
-        Game.Run("call UIManager.GamePause", "call BaseUI.VehicleSettingsClicked", "call VehicleSettings.ControlSelection buttons");
+        Game.Run("call UIManager.GamePause", "call BaseUI.VehicleSettingsClicked", "click ButtonsControl");
         Assert.Equal("buttons", Constants.GetVehicleControl());
         Assert.True(Game.Shown("SteerButtons"));
         Assert.False(Game.Shown("VehicleSettings"));
@@ -201,11 +201,15 @@ public class GamePlayTests
         Game.Run("call FreeModeSuccess.BackButtun");
         Assert.False(Game.Shown("FreeModeSuccess") || Player.Named("Car1").GetComponent<Rigidbody>().isKinematic);
         Assert.True(Game.Shown("FreeMode") && Game.Shown("VehicleControls"));
+        Assert.DoesNotContain("No active", Game.Run("enter " + job, "call FreeModeLevelSelection.btnYesClicke", "enter TargetTask"));
+        Assert.False(Game.Shown("VehicleControls") || Game.Shown("FuelPump"));
     }
 
     [Fact]
     public void FuelFallsAndThePumpSellsOrGivesARefill()
     {
+        Play();
+        Assert.Contains("No active FuelPump", Game.Run("enter FuelPump"));
         Play(Free);
         Game.Run("wait 3");
         Assert.Equal("97", Game.Text("Fuel"));

@@ -78,7 +78,7 @@ public class MainMenuTests
         Assert.Contains("Purchase cp_1: not paid", output);
         Assert.Equal(0, Game.Cash);
 
-        Game.Run("call Store.BackBtnClicked");
+        Game.Run("click StoreBack");
         Assert.False(Game.Shown("Store(Clone)"));
         Game.Run("call UIController.StoreBtnClicked");
         Assert.True(Game.Shown("Store(Clone)"));
@@ -167,9 +167,12 @@ public class MainMenuTests
         Assert.Contains("Audio: one shot ButtonClick", output);
         Assert.Equal(("ButtonOn", 0), (Sprite("SoundButton"), PlayerPrefs.GetInt("sound")));
 
-        Game.Run("call OptionsUIController.CheckBoxClicked tilt");
+        output = Game.Run("click TiltCheckbox", "look");
         Assert.Equal("tilt", Constants.GetVehicleControl());
-        Assert.Equal(("CheckboxOn", "CheckboxOff"), (Sprite("TiltCheckbox"), Sprite("ButtonsCheckbox")));
+        Assert.Contains("image TiltCheckbox: CheckboxOn", output);
+        Assert.Contains("image ButtonsCheckbox: CheckboxOff", output);
+        Game.Run("click ButtonsCheckbox");
+        Assert.Equal("buttons", Constants.GetVehicleControl());
     }
 
     // Job 8
@@ -205,6 +208,9 @@ public class MainMenuTests
         Assert.False(Game.Shown("DiscriptionPanel"));
         Assert.False(Game.Shown("Objective1"));
         Assert.Equal(440f, X("LevelPanel"));
+
+        Game.Run("click MediumMode");
+        Assert.Equal(("LevelSprite0", "LevelLocked", 1), (Sprite("Level1"), Sprite("Level2"), PlayerPrefs.GetInt("MissionMode_2")));
     }
 
     // Job 10
@@ -237,6 +243,8 @@ public class MainMenuTests
         Assert.Equal(("Warning", "Not Enough Gold To Buy This \n Go To Store"), (Game.Text("PurchaseTitle"), Game.Text("PurchaseMessage")));
         Assert.Contains("No active button named Yes", Game.Run("click Yes"));
         Assert.Equal((0, 6000), (PlayerPrefs.GetInt("Vehicle_2"), Game.Cash));
+        Game.Run("call PurchasingPopUp.StoreBtnClicked", "click StoreBack");
+        Assert.False(Game.Shown("Store"));
         Game.Run("call PurchasingPopUp.StoreBtnClicked");
         Assert.True(Game.Shown("Store"));
 

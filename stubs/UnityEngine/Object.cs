@@ -287,6 +287,9 @@ namespace UnityEngine
             {
                 case null: return null;
                 case Object o: return map.TryGetValue(o, out Object mapped) ? mapped : o;
+                // A wired listener acts on the copy: its target is mapped, or its closure copied with its fields mapped.
+                case Delegate call when call.Target != null:
+                    return Delegate.CreateDelegate(call.GetType(), call.Target is Object ? Fix(call.Target, map) : Copy(call.Target, map), call.Method);
                 case Array array:
                     var newArray = (Array)array.Clone();
                     for (int i = 0; i < array.Length; i++) newArray.SetValue(Fix(array.GetValue(i), map), i);
@@ -298,9 +301,15 @@ namespace UnityEngine
             }
             Type type = value.GetType();
             if (!type.IsClass || type == typeof(string) || !type.IsDefined(typeof(SerializableAttribute), false)) return value;
+            return Copy(value, map);
+        }
+
+        static object Copy(object value, Dictionary<Object, Object> map)
+        {
             object copy = memberwiseClone.Invoke(value, null);
-            foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                f.SetValue(copy, Fix(f.GetValue(value), map));
+            for (Type t = value.GetType(); t != null; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    f.SetValue(copy, Fix(f.GetValue(value), map));
             return copy;
         }
     }
