@@ -76,6 +76,7 @@ public class CrashPopUP : MonoBehaviour
                 levelManager.currlevel.gameObject.SetActive(false);
                 levelManager.currlevel = null;
             }
+            FreeModeLevelSelection.instance.currentLevel = null;
             FreeMode.SetActive(true);
         }
         gameObject.SetActive(false);

@@ -216,12 +216,19 @@ public class LevelSelection : MonoBehaviour
     {
 
         int totalTask = 0;
-        // val is 1-based. Only mission mode 1 sets a count, so every other mode shows no
-        // objectives.
+        // val is 1-based. Each mission mode reads its own count.
         if (UIController.SelectedMissionMode == 1)
         {
             // Easy
             totalTask = EasyModeNoOfTask[val - 1];
+        }
+        else if (UIController.SelectedMissionMode == 2)
+        {
+            totalTask = MediumModeNoOfTask[val - 1];
+        }
+        else if (UIController.SelectedMissionMode == 3)
+        {
+            totalTask = HardModeNoOfTask[val - 1];
         }
         DiscriptionPanel.SetActive(false);
 

@@ -11,6 +11,12 @@ public class VehicleCamera : MonoBehaviour
 
     VehicleControl Car => FindObjectOfType<VehicleControl>();
 
+    /// <summary>The saved control mode shows or hides the steering buttons from the start.</summary>
+    void Start()
+    {
+        SetButtonsPosition();
+    }
+
     public void CarAccelForward(float amount)
     {
         if (Car) Car.accelForward = amount;

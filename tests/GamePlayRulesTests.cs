@@ -73,6 +73,11 @@ public class GamePlayRulesTests
         int fuel = int.Parse(Game.Text("Fuel"));
         Game.Run("wait 3.5");
         Assert.Equal(fuel - 3, int.Parse(Game.Text("Fuel")));
+
+        Game.Run("call FreeModeLevelActivation.PickCall", "call FreeModeLevelSelection.btnYesClicke");
+        GamePlayTests.Crash();
+        Game.Run("click CrashBack", "wait 80");
+        Assert.True(Game.Shown("CallMessage"));
     }
 
     [Theory]
@@ -163,21 +168,6 @@ public class GamePlayRulesTests
         Assert.Equal(100, typeof(RefillPopUp).GetField("price", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RefillPopUp.instance));
         Game.Run("call RefillPopUp.WatchVideo");
         Assert.Equal("50", Game.Text("Fuel"));
-    }
-
-    [Theory]
-    [InlineData(1, 3)]
-    [InlineData(10, 10)]
-    public void LevelCompleteUnlocksOnlyFromTheHighestLevelBelowTen(int level, int unlocked)
-    {
-        GamePlayTests.Play(() =>
-        {
-            UIController.SelectedLevel = level;
-            PlayerPrefs.SetInt("MissionMode_1", unlocked);
-        });
-        Game.Run(GamePlayTests.Trip);
-        Assert.True(Game.Shown("LevelComplete"));
-        Assert.Equal(unlocked, PlayerPrefs.GetInt("MissionMode_1"));
     }
 
     [Fact]

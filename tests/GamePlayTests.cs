@@ -175,6 +175,8 @@ public class GamePlayTests
         Game.Run("click TiltControl");
         Assert.Equal("tilt", Constants.GetVehicleControl());
         Assert.False(Game.Shown("SteerButtons") || Game.Shown("VehicleSettings(Clone)"));
+        Game.Run("call UIManager.GamePause", "call BaseUI.Replay", "wait 0.1");
+        Assert.True(Game.Shown("VehicleControls") && !Game.Shown("SteerButtons"));
         Game.Run("call UIManager.GamePause", "call BaseUI.VehicleSettingsClicked", "click ButtonsControl");
         Assert.Equal("buttons", Constants.GetVehicleControl());
         Assert.True(Game.Shown("SteerButtons"));

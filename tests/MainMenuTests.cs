@@ -211,6 +211,8 @@ public class MainMenuTests
 
         Game.Run("click MediumMode");
         Assert.Equal(("LevelSprite0", "LevelLocked", 1), (Sprite("Level1"), Sprite("Level2"), PlayerPrefs.GetInt("MissionMode_2")));
+        Game.Run("call LevelSelection.LevelsClick 1");
+        Assert.True(Game.Shown("Objective4") && !Game.Shown("Objective5"));
     }
 
     // Job 10
