@@ -109,7 +109,7 @@ static class GamePlayScene
         lucky.ref_congratsPanel = Make.Obj("CongratsPanel", lucky.gameObject, false);
         lucky.ref_bonusMsg = Make.Label("BonusMessage", lucky.ref_congratsPanel);
         lucky.ref_inventory = Make.Img("Inventory", lucky.ref_congratsPanel);
-        lucky.ref_inventorySprites = new[] { Make.Sprite("Reward100"), Make.Sprite("Reward150"), Make.Sprite("Reward200"), Make.Sprite("RewardBox") };
+        lucky.ref_inventorySprites = new[] { Make.Sprite("Reward100"), Make.Sprite("Reward150"), Make.Sprite("Reward200") };
         Make.Btn("OpenReward", lucky.ref_congratsPanel, "Open").onClick.AddListener(lucky.showRewardPOP);
         Make.Btn("CloseReward", lucky.ref_congratsPanel, "OK").onClick.AddListener(lucky.disableCongratsPanel);
 
@@ -307,7 +307,7 @@ static class GamePlayScene
 
         // Service level with its tasks
         Level service = Make.Add<Level>("ServiceLevel");
-        service.TotalNoTask = 4;
+        service.TotalNoTask = 5;
         service.TaskList = new GameObject[5];
         for (int i = 0; i < 5; i++) service.TaskList[i] = Make.Obj("Task" + (i + 1), service.gameObject, false);
         service.FinalDestinationPanel = Make.Obj("ServiceFinalPanel", service.gameObject, false);

@@ -119,7 +119,7 @@ public class FreeCashPanel : MonoBehaviour
         // First run: nothing is saved yet, so the reward can be collected at once.
         if (!PlayerPrefs.HasKey("RewardTimer"))
         {
-            PlayerPrefs.SetFloat("RewardTimer", TimeInSecondsToRewardAfter);
+            PlayerPrefs.SetFloat("RewardTimer", 0);
             canCollectReward = true;
             rewardTime = 0;
             FreeCashTimeTxt.text = "Collect!\n" + TimerReward.ToString() + " Cash ";

@@ -48,8 +48,8 @@ public class MainMenuPopUp : MonoBehaviour
 	
     public void SetPopUpDetails(string popUpName, string heading, string positiveButtonText, string negativeButtonText , string instruction, Action positiveCall, Action negativeCall)
     {
-        // Clears the positive button's listeners, including the one added in Start, so earlier
-        // positive callbacks never run again.
+        // Clears both buttons' listeners, including those added in Start, so earlier callbacks
+        // never run again.
         ResetPopup();
         gameObject.name = popUpName;
         headingText.text = heading;
@@ -107,6 +107,7 @@ public class MainMenuPopUp : MonoBehaviour
     public void ResetPopup()
     {
         positiveButton.onClick.RemoveAllListeners();
+        negativeButton.onClick.RemoveAllListeners();
     }
 
     /// <summary>

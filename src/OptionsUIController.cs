@@ -55,13 +55,15 @@ public class OptionsUIController : MonoBehaviour {
             // Off stores 1 and on stores 0. The setting is saved before StopMusicCheck, so it
             // reads music as off and stops playback.
             Constants.setMusic (1);
-			soundController.StopMusicCheck ();
+			if (soundController != null)
+				soundController.StopMusicCheck ();
         }
         else {
             music_Img.sprite = btnOn_Img;
 
             Constants.setMusic (0);
-			soundController.MenuMusicPlay ();
+			if (soundController != null)
+				soundController.MenuMusicPlay ();
         }
 		if (soundController != null)
 			soundController.ButtonSoundPlay ();

@@ -24,6 +24,9 @@ public class RefillPopUp : MonoBehaviour {
             emptyFuel.SetActive(true);
             pump.SetActive(false);
            
+            price = 100;
+            priceText.text = price.ToString();
+            discriptionPrice.text = "Fill the fuel tank for $"+price.ToString()+" Cash\nOR\nwatch video to refill fuel tank";
             
         }
         else {
@@ -37,8 +40,7 @@ public class RefillPopUp : MonoBehaviour {
     }
 
     /// <summary>
-    /// Overload used from a pump icon; it hides the icon and sets the refill price, which the
-    /// parameterless version leaves unchanged.
+    /// Overload used from a pump icon; it also hides the icon and prices a partial refill.
     /// </summary>
     public void FuelFinish(GameObject pumpIcon) {
         this.gameObject.SetActive(true);
@@ -52,6 +54,8 @@ public class RefillPopUp : MonoBehaviour {
             pump.SetActive(false);
             // An empty tank always costs 100.
             price = 100;
+            priceText.text = price.ToString();
+            discriptionPrice.text = "Fill the fuel tank for $"+price.ToString()+" Cash\nOR\nwatch video to refill fuel tank";
             
         }
         else {
@@ -76,10 +80,10 @@ public class RefillPopUp : MonoBehaviour {
     }
 
     public void Buy() {
-        // Buy always charges 100, whatever price was shown.
-        if (Constants.GetTotalCash() >= 100) {
+        // Buy charges the price shown.
+        if (Constants.GetTotalCash() >= price) {
             // A negative amount is passed so the stored total goes down.
-            Constants.SetTotalCash(-100);
+            Constants.SetTotalCash(-price);
             refill();   
         
         }

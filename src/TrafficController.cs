@@ -4,6 +4,7 @@ public class TrafficController : MonoBehaviour {
 
 	public hoMove ho_move;
 	private SoundController soundController;
+	int blockers;
 	void Start () {
 		soundController = FindObjectOfType<SoundController> ();
 		// The parent must carry the hoMove path mover that this trigger pauses and resumes.
@@ -16,6 +17,8 @@ public class TrafficController : MonoBehaviour {
 		if (coll.gameObject.tag.Equals ("Player") || coll.gameObject.tag.Equals("TrafficVehicle")) {
 			print (" Traffic enter Collider with  Player");
 			soundController.TrafficSound ();
+			blockers++;
+			CancelInvoke ("Delay");
 		   ho_move.Pause ();
 
 		}
@@ -27,9 +30,10 @@ public class TrafficController : MonoBehaviour {
 		if (coll.gameObject.tag.Equals ("Player") || coll.gameObject.tag.Equals("TrafficVehicle")) {
 			print (" Traffic exit collision with Player");
  
-			// Movement resumes two seconds after the blocker leaves, and every exit schedules its
-			// own Resume.
-			Invoke ("Delay", 2);
+			// Movement resumes two seconds after the last blocker leaves, unless another enters
+			// first.
+			if (--blockers == 0)
+				Invoke ("Delay", 2);
 		}
 	}
 

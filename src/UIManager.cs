@@ -139,9 +139,7 @@ public class UIManager : MonoBehaviour
         if(istasktimerStart  && Constants.GetTotalCash() > 10)
         {
             localtasktimer = 0;
-            // The amount passed here is -10, while the purchases pass positive prices to the same
-            // method.
-            Constants.ConsumeTotalCash(-10);
+            Constants.ConsumeTotalCash(10);
         }
         else
         {

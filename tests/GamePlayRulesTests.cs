@@ -141,9 +141,9 @@ public class GamePlayRulesTests
     }
 
     [Theory]
-    [InlineData(100, true)]
-    [InlineData(99, false)]
-    public void BuyRefillsForAHundredCashOnly(int cash, bool refilled)
+    [InlineData(3, true)]
+    [InlineData(2, false)]
+    public void BuyRefillsForTheShownPriceOnly(int cash, bool refilled)
     {
         GamePlayTests.Play(() =>
         {
@@ -151,7 +151,7 @@ public class GamePlayRulesTests
             Constants.SetTotalCash(cash);
         });
         Game.Run("wait 3", "enter FuelPump", "call RefillPopUp.Buy");
-        Assert.Equal(refilled ? 0 : 99, Game.Cash);
+        Assert.Equal(refilled ? 0 : 2, Game.Cash);
         Assert.Equal(refilled ? "100" : "97", Game.Text("Fuel"));
         Assert.Equal(!refilled, Game.Shown("NotEnoughCash"));
         Assert.Equal(!refilled, Game.Shown("RefillPopUp"));
@@ -160,10 +160,16 @@ public class GamePlayRulesTests
     [Fact]
     public void EmptyTankOpensTheRefillByItselfCostsAHundredAndGetsHalf()
     {
-        GamePlayTests.Play(GamePlayTests.Free);
+        GamePlayTests.Play(() =>
+        {
+            GamePlayTests.Free();
+            Constants.SetTotalCash(99);
+        });
         Game.Run("wait 101");
         Assert.True(Game.Shown("RefillPopUp") && Game.Shown("EmptyFuel"));
         Assert.False(Game.Shown("PumpImage") || Game.Shown("VehicleControls"));
+        Game.Run("call RefillPopUp.Buy");
+        Assert.True(Game.Shown("NotEnoughCash") && Game.Cash == 99);
         Game.Run("enter FuelPump");
         Assert.Equal(100, typeof(RefillPopUp).GetField("price", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(RefillPopUp.instance));
         Game.Run("call RefillPopUp.WatchVideo");
@@ -193,7 +199,7 @@ public class GamePlayRulesTests
     public void ServiceTasksStopAtTheLastTask()
     {
         GamePlayTests.Play();
-        for (int i = 0; i < 6; i++) Game.Run("call Level.AssignNextTask");
+        for (int i = 0; i < 6; i++) Assert.DoesNotContain("Error", Game.Run("call Level.AssignNextTask"));
         Assert.True(Game.Shown("Task5") && !Game.Shown("Task4"));
     }
 

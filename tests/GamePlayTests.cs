@@ -241,6 +241,8 @@ public class GamePlayTests
         Vector3 spot = car.transform.position;
         Assert.Contains("Audio: one shot Horn", Game.Run("enter TrafficTrigger", "wait 1", "leave TrafficTrigger", "wait 1.9"));
         Assert.Equal(spot, car.transform.position);
+        Game.Run("enter TrafficTrigger", "wait 1", "leave TrafficTrigger", "wait 1.9");
+        Assert.Equal(spot, car.transform.position);
         Game.Run("wait 0.5");
         Assert.NotEqual(spot, car.transform.position);
         Assert.True(car.transform.Find("Wheel1").GetComponent<TweenRotation>().enabled);
