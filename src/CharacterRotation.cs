@@ -12,8 +12,7 @@ public class CharacterRotation : MonoBehaviour {
 	void Update () {
         if ( Input.touchCount > 0 ){
              if ( Input.GetTouch( 0 ).phase == TouchPhase.Moved ){
-                 Vector2 tempV2 = Input.GetTouch( 0 ).deltaPosition;
-                 transform.Rotate( new Vector3( 0, -1 * tempV2.x * speed * 0.8f * Time.deltaTime, 0 ) );                 
+                 transform.Rotate( new Vector3( 0, -1 * Input.GetTouch( 0 ).deltaPosition.x * speed * 0.8f * Time.deltaTime, 0 ) );                 
                  return;
              } 
         }

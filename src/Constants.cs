@@ -42,8 +42,7 @@ public static class Constants
     /* Total Cash */
     public static int GetTotalCash()
     {
-        int Cash = PlayerPrefs.GetInt("TotalCash", 0);
-        return Cash;
+        return PlayerPrefs.GetInt("TotalCash", 0);
     }       
     public static void SetTotalCash(int newVal)
     {
@@ -62,8 +61,7 @@ public static class Constants
     /* Total Score */
     public static int GetTotalScore()
     {
-        int Score = PlayerPrefs.GetInt("TotalScore", 0);
-        return Score;
+        return PlayerPrefs.GetInt("TotalScore", 0);
     }
     public static void SetTotalScore(int newVal)
     {
@@ -75,8 +73,7 @@ public static class Constants
     // Vehicle Control
     public static string GetVehicleControl()
     {
-        string _vehicleCtrl = PlayerPrefs.GetString("VehicleControl", "buttons");
-        return _vehicleCtrl;
+        return PlayerPrefs.GetString("VehicleControl", "buttons");
     }
     public static void SetVehicleControl(string newVal)
     {

@@ -26,7 +26,7 @@ public class HealthManager : MonoBehaviour {
     {
         currentHeath--;
         // The tag is put back by ActiveOtherCollider after 1.5 seconds.
-        coll.gameObject.gameObject.tag = "Untagged"; // to avoid taking damage  multiple time from same object
+        coll.gameObject.tag = "Untagged"; // to avoid taking damage  multiple time from same object
         StartCoroutine(ActiveOtherCollider("Hurdles", coll.gameObject));
 
         if (coll.gameObject.GetComponent<Animator>())

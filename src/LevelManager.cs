@@ -104,9 +104,7 @@ public class LevelManager : MonoBehaviour
     {
         int SelectedCarColor = PlayerPrefs.GetInt("SelectedVehicleColor", 0);
 
-        Color SelectedColor = CarColorList[SelectedCarColor];
-
-        carColorGen = SelectedColor;
+        carColorGen = CarColorList[SelectedCarColor];
         CarsBodyList[CarIndex].material.color = carColorGen;
     }
 

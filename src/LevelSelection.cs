@@ -83,8 +83,7 @@ public class LevelSelection : MonoBehaviour
     public static int GetTotalUnlockLevels()
     {
         // This returns 0 if the key was never set, and Initialize normally writes 1 first.
-        int val = PlayerPrefs.GetInt("MissionMode_" + UIController.SelectedMissionMode);
-        return val;
+        return PlayerPrefs.GetInt("MissionMode_" + UIController.SelectedMissionMode);
     }
     public static void SetTotalUnlockLevels()
     {
@@ -105,8 +104,7 @@ public class LevelSelection : MonoBehaviour
     {
         // The key format is MissionModeStars_<mode>_<level>, for example MissionModeStars_1_4. The
         // value is 0 when never set.
-        int val = PlayerPrefs.GetInt("MissionModeStars_" + UIController.SelectedMissionMode + "_" + levelno, 0);
-        return val;
+        return PlayerPrefs.GetInt("MissionModeStars_" + UIController.SelectedMissionMode + "_" + levelno, 0);
     }
     public static void SetTotalStarsInEachLevel(int newVal)
     {

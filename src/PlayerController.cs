@@ -27,7 +27,7 @@ public class PlayerController : MonoBehaviour
 
     void OnCollisionEnter(Collision coll)
     {
-        if (!UIManager.isInvinsible && coll.gameObject.gameObject.tag.Equals("Hurdles"))
+        if (!UIManager.isInvinsible && coll.gameObject.tag.Equals("Hurdles"))
         {
             float Health = GetComponent<HealthManager>().SetHeath(coll);
             if (Health <= 0)

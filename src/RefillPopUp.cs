@@ -19,7 +19,6 @@ public class RefillPopUp : MonoBehaviour {
         PlayerController player = FindObjectOfType<PlayerController>();
         player.DisablePlayerControls();
 
-        UIManager ui_manager = FindObjectOfType<UIManager>();
         if (RefillTank_Manager.instance.remainingFuel <= 0f) {
             emptyFuel.SetActive(true);
             pump.SetActive(false);
@@ -48,7 +47,6 @@ public class RefillPopUp : MonoBehaviour {
         PlayerController player = FindObjectOfType<PlayerController>();
         player.DisablePlayerControls();
 
-        UIManager ui_manager = FindObjectOfType<UIManager>();
         if (RefillTank_Manager.instance.remainingFuel <= 0f) {
             emptyFuel.SetActive(true);
             pump.SetActive(false);

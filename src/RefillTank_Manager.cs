@@ -61,7 +61,7 @@ public class RefillTank_Manager : MonoBehaviour {
         }
         else
         {
-            bar.fillAmount = (float)(remainingFuel / maxFeul);
+            bar.fillAmount = remainingFuel / maxFeul;
         }
         // Earlier coroutines are not stopped here, so calling this while running adds another
         // countdown.
@@ -107,7 +107,7 @@ public class RefillTank_Manager : MonoBehaviour {
             bar.fillAmount = 0;
         }
         else
-            bar.fillAmount = (float)(remainingFuel / maxFeul);
+            bar.fillAmount = remainingFuel / maxFeul;
 
     }
 

@@ -114,7 +114,7 @@ public class TrafficGenerator : MonoBehaviour
 
 		if (vehiclePrefab.Length > vehicalIndex) {
 
-					GameObject v = Instantiate (vehiclePrefab [vehicalIndex], StartPosition.position, StartPosition.rotation) as GameObject;
+					GameObject v = Instantiate (vehiclePrefab [vehicalIndex], StartPosition.position, StartPosition.rotation);
 					v.transform.parent = this.transform;
 					// The hoMove path and speed are set right after Instantiate, before hoMove is
 					// likely to start moving.

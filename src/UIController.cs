@@ -157,7 +157,7 @@ public class UIController : MonoBehaviour {
 	{
 		PopUpObj = Instantiate (freeCash);
 		// Passing false keeps the prefab's local position, rotation and scale under this object.
-		PopUpObj.gameObject.transform.SetParent (gameObject.transform, false);
+		PopUpObj.transform.SetParent (gameObject.transform, false);
 	}
 
     public void PlayTweenAnim(int animMode) {

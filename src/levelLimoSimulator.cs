@@ -104,8 +104,6 @@ public class levelLimoSimulator : MonoBehaviour {
             SoundController.instance.GreetingSound(4);
         }
         TimeManage.instance.StopTime();
-        
-        TimeManage.instance.StopTime();
         passengerCount = 0;
         
         StartCoroutine(EnableHuman());
