@@ -46,7 +46,7 @@ public class FreeModeLevelActivation : MonoBehaviour
     {
         // Up to six jobs in all. Each red job found takes one from the green count, so 3 red leave
         // 3 green; with no higher tier, all 6 are green.
-        int random = 10 - 4;
+        int greenJobs = 6;
         for (int i = 0; i < 3; i++)
         {
             // When CarIndex is the top tier, this returns a value no lower than Count, which the
@@ -54,7 +54,7 @@ public class FreeModeLevelActivation : MonoBehaviour
             int currentIndex = Random.Range(CarIndex + 1, freeModeLevel.Count);
             if (freeModeLevel.Count > currentIndex)
             {
-                random -= 1;
+                greenJobs -= 1;
                 int currentLevel = Random.Range(0, freeModeLevel[currentIndex].levels.Count);
                 freeModeLevel[currentIndex].levels[currentLevel].SetActive(true);
                 // Red marks jobs that need a better vehicle than the selected one.
@@ -62,7 +62,7 @@ public class FreeModeLevelActivation : MonoBehaviour
                 freeModeLevel[currentIndex].levels[currentLevel].GetComponent<makeMapObject>().color = Color.red;
             }
         }
-        for (int j = 0; j < random; ++j)
+        for (int j = 0; j < greenJobs; ++j)
         {
             // Green jobs come from tiers up to the selected vehicle. Picks can repeat, so fewer
             // distinct jobs may light up.

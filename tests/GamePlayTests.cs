@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 16 to 33: play in GamePlaynew (and the MainMenu showroom), one test a job.</summary>
+/// <summary>Play in GamePlaynew (and the MainMenu showroom).</summary>
 public class GamePlayTests
 {
     internal static readonly string[] Trip = { "enter TargetTask", "wait 3", "enter FinalDestination", "wait 6" };

@@ -20,7 +20,6 @@ public class MainMenuTests
     static bool Interactable(string name) => Player.Named(name).GetComponent<Button>().interactable;
     static float X(string name) => Player.Named(name).transform.localPosition.x;
 
-    // Job 1
     [Fact]
     public void SplashStartsKeptMusicAndLoadsMainMenu()
     {
@@ -39,7 +38,6 @@ public class MainMenuTests
         Assert.True(SoundController.instance);
     }
 
-    // Job 2
     [Fact]
     public void MenuShowsTotalsAndSetsModes()
     {
@@ -63,7 +61,6 @@ public class MainMenuTests
         Assert.Equal(0f, X("HardMode"));
     }
 
-    // Job 3
     [Fact]
     public void StoreOpensOnceSlidesInAndBackDestroysIt()
     {
@@ -84,7 +81,6 @@ public class MainMenuTests
         Assert.True(Game.Shown("Store(Clone)"));
     }
 
-    // Job 3, paid billing
     [Theory]
     [InlineData("cp_1", 2000)]
     [InlineData("cp_2", 5000)]
@@ -98,7 +94,6 @@ public class MainMenuTests
         Assert.Equal(cash.ToString(), Game.Text("TotalCash"));
     }
 
-    // Job 4
     [Fact]
     public void FreeCashVideoAddsHundredAndNoOnlyCloses()
     {
@@ -116,7 +111,6 @@ public class MainMenuTests
         Assert.Equal(100, Game.Cash);
     }
 
-    // Job 5
     [Theory]
     [InlineData("MoreGameBtnClicked", "More Games", "https://studio.example/more-games")]
     [InlineData("PrivcyPolicy", "Privacy Policy", "https://studio.example/privacy")]
@@ -132,7 +126,6 @@ public class MainMenuTests
         Assert.False(Game.Shown("Dialog"));
     }
 
-    // Job 6
     [Fact]
     public void MenuButtonsSendEventsAndQuitStoresNowDate()
     {
@@ -147,7 +140,6 @@ public class MainMenuTests
         Assert.True(Math.Abs((DateTime.Now - saved).TotalSeconds) < 5);
     }
 
-    // Job 7
     [Fact]
     public void OptionsSwitchMusicSoundAndControls()
     {
@@ -175,7 +167,6 @@ public class MainMenuTests
         Assert.Equal("buttons", Constants.GetVehicleControl());
     }
 
-    // Job 8
     [Fact]
     public void QuitDialogNoStaysYesQuits()
     {
@@ -187,7 +178,6 @@ public class MainMenuTests
         Assert.True(PlayerPrefs.HasKey("NowDate"));
     }
 
-    // Job 9
     [Fact]
     public void LevelSelectionShowsUnlockedLevelsAndObjectives()
     {
@@ -215,7 +205,6 @@ public class MainMenuTests
         Assert.True(Game.Shown("Objective4") && !Game.Shown("Objective5"));
     }
 
-    // Job 10
     [Fact]
     public void GarageShowsOneVehicleWithStatsLockAndPrice()
     {
@@ -236,7 +225,6 @@ public class MainMenuTests
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedVehicle"));
     }
 
-    // Job 11
     [Fact]
     public void GarageBuysWithCashAndSendsToStoreWithout()
     {
@@ -259,7 +247,6 @@ public class MainMenuTests
         Assert.False(Game.Shown("LowerLock2"));
     }
 
-    // Job 12
     [Fact]
     public void GaragePaintsShownBodyAndBuysColour()
     {
@@ -278,7 +265,6 @@ public class MainMenuTests
         Assert.True(Interactable("Color2"));
     }
 
-    // Job 13
     [Fact]
     public void GarageContinueShowsLoadingAndBackRefreshesCash()
     {
@@ -296,7 +282,6 @@ public class MainMenuTests
         Assert.False(Game.Shown("VehicleSelection"));
     }
 
-    // Job 14
     [Fact]
     public void LoadingFillsThenContinueLoadsGamePlay()
     {
@@ -314,7 +299,6 @@ public class MainMenuTests
         Assert.Equal("GamePlaynew", SceneManager.GetActiveScene().name);
     }
 
-    // Job 15
     [Fact]
     public void FreeCashPaysTimerOnceThenCountsDownAndSavesOnClose()
     {
