@@ -59,7 +59,6 @@ public class CrashPopUP : MonoBehaviour
         else
         {
             UIManager.isInvinsible = true;
-            uiManager = FindObjectOfType<UIManager>();
             vehicleCamera = FindObjectOfType<VehicleCamera>();
             gameObject.SetActive(false);
             uiManager.crashedImg.SetActive(false);

@@ -87,9 +87,9 @@ public class DirectionArrow : MonoBehaviour {
     {
         // A hit on a waypoint's child is lifted to the waypoint itself, so waypoints must sit
         // exactly two levels below this object.
-        if (!collidedObject.transform.parent.parent.GetComponent<DirectionArrow>())
+        if (!collidedObject.parent.parent.GetComponent<DirectionArrow>())
         {
-            collidedObject = collidedObject.transform.parent;
+            collidedObject = collidedObject.parent;
         }
         collidedObject.gameObject.SetActive(false);
         // Resumes after whichever waypoint was hit, passing over any that were skipped. An unknown

@@ -79,7 +79,7 @@ public class PlayerController : MonoBehaviour
             levelManager.currlevel.StartPointReached();
             target = null;
             coll.gameObject.SetActive(false);
-            coll.transform.parent.parent.transform.Find("FinalDestination").gameObject.SetActive(true);
+            coll.transform.parent.parent.Find("FinalDestination").gameObject.SetActive(true);
             vehicleCamera.isEndingPoint = true;
         }
         else if (coll.gameObject.tag.Equals("FreeModeTask"))

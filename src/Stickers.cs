@@ -10,7 +10,7 @@ public class Stickers : MonoBehaviour {
 	/// </summary>
 	public void StickersTexturesChange(int index){
 		for (int i = 0; i < stickersList.Length; i++) {
-			stickersList[i].GetComponent<MeshRenderer>().material =  matList[index];
+			stickersList[i].material =  matList[index];
 		}
 	}
 }
