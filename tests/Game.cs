@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>Starts a test in one of the player's scenes and plays typed commands there.</summary>
 static class Game
 {
-    /// <summary>Clears the saved prefs and the statics the jobs rely on, runs setup, then loads the scene.</summary>
+    /// <summary>Clears the saved prefs and the statics the game relies on, runs setup, then loads the scene.</summary>
     public static void StartAt(string scene, Action setup = null)
     {
         Player.Boot();

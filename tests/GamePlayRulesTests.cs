@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules, branches and error paths the play jobs rest on.</summary>
+/// <summary>The rules, branches and error paths that play rests on.</summary>
 public class GamePlayRulesTests
 {
     [Theory]
